@@ -4,18 +4,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using Shared.Common.Entities;
 using Shared.Common.Enums;
-using Shared.Common.Extensions;
 using Shared.Common.Filters;
 using Shared.Common.Models;
-using Shared.Common.Mappers;
-using Shared.Common.Requests;
 using Shared.Common.ValueObjects;
 using Shared.DB.Services;
-using Shared.DB.Utilities;
 using Shared.Events;
 using Shared.Interfaces;
 using Shared.Util;
-using Data.Context;
 using Microsoft.EntityFrameworkCore;
 
 
@@ -41,8 +36,9 @@ namespace Shared.DB.Services
 
             List<ProductionReplenishmentModel> rawEggReplenishments = replenishments
                 .Where(r => r.Product.ProductType.Code == "rawegg").ToList();
-            // The divisor starts at the number of raw egg replenishments. The loop below raises it
-            // once for each active accumulator supply whose tracks fall in the product's zones.
+            // Every source gets the same share of the box: the divisor counts the raw egg
+            // replenishments and, below, each active accumulator supply whose tracks fall in the
+            // product's zones.
             int rawEggDiv = rawEggReplenishments.Count;
 
             if (productionRunModel.EggGrader == null)
@@ -68,6 +64,9 @@ namespace Shared.DB.Services
                 .Where(s => s.ProductionRunSupplyStatus.Code == "active");
 
             Console.WriteLine($"AllocateEggInputsAsync - activeProductionRunSupplies.Count: {activeProductionRunSupplies.Count()}");
+
+            rawEggDiv += activeProductionRunSupplies.Count(s =>
+                s.Tracks.Intersect(zones).Any() && s.InfeedTypeCode == InfeedTypeCode.Accumulator);
 
             using (var enumerator = activeProductionRunSupplies.GetEnumerator())
             {
@@ -111,9 +110,6 @@ namespace Shared.DB.Services
                         LotType? hatcheryLotType = await _lotTypeService.FindByIdAsync(LotType.RawEggId);
                         if (hatcheryLotType == null)
                             throw new Exception("Hatchery Lot Type not found.");
-
-                        // create entity for incoming Hatchery egg lot
-                        rawEggDiv += 1;
 
                         Product product = products.First();
 

@@ -1,0 +1,15 @@
+using Microsoft.EntityFrameworkCore;
+using Shared.Common.Entities;
+using Shared.Data.DbContexts;
+using Shared.Events.Interfaces;
+using Shared.Interfaces;
+
+namespace Shared.DB.Services;
+
+public class DBTerminalService : DBBaseEntityService<Terminal>, ITerminalService
+{
+    public DBTerminalService(IDbContextFactory<AppDbContext> contextFactory, IEntityEventStore entityEventStore)
+        : base(contextFactory, entityEventStore)
+    {
+    }
+}

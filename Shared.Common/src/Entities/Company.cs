@@ -1,0 +1,6 @@
+namespace Shared.Common.Entities;
+
+public class Company : BaseEntity
+{
+    public string Name { get; set; } = "";
+}

@@ -1,0 +1,10 @@
+namespace Shared.Common.Enums;
+
+public enum OperationTypeCode
+{
+    Receipt,
+    Delivery,
+    Internal,
+    External,
+    Production
+}

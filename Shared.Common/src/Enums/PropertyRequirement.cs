@@ -1,0 +1,8 @@
+namespace Shared.Common.Enums;
+
+public enum PropertyRequirement
+{
+    Ignore,
+    Optional,
+    Required
+}

@@ -1,0 +1,5 @@
+using Shared.Common.Entities;
+
+namespace Shared.Events;
+
+public record TerminalDisconnectedEvent(Terminal Terminal);

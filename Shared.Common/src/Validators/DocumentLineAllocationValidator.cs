@@ -1,0 +1,5 @@
+namespace Shared.Common.Validators;
+
+public class DocumentLineAllocationValidator
+{
+}
