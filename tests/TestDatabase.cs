@@ -7,10 +7,11 @@ using Shared.Data.DbContexts;
 namespace Tests;
 
 /// <summary>
-/// A SQLite file of its own for one test, with the rows the code names by id.
+/// A SQLite file of its own for one test, migrated to the last migration.
 /// </summary>
 public sealed class TestDatabase : IDisposable
 {
+    /// <summary>The "lot" stock tracking type of the first migration.</summary>
     public static readonly Guid LotTrackingId = new("00000000-0000-0000-0005-000000000001");
 
     private readonly string _path = Path.Combine(Path.GetTempPath(), $"egg-erp-{Guid.NewGuid():N}.db");
@@ -18,18 +19,10 @@ public sealed class TestDatabase : IDisposable
     public TestDatabase()
     {
         ConnectionString = $"Data Source={_path}";
-        Options = new DbContextOptionsBuilder<AppDbContext>().UseSqlite(ConnectionString).Options;
+        Options = new DbContextOptionsBuilder<AppDbContext>().UseSqlite(ConnectionString, x => x.MigrationsAssembly("Migrations.Sqlite")).Options;
         ContextFactory = new PooledDbContextFactory<AppDbContext>(Options);
         using AppDbContext context = ContextFactory.CreateDbContext();
-        context.Database.EnsureCreated();
-        context.AddRange(
-            new ProductType { Id = ProductType.RawEggId, Code = "rawegg" },
-            new UOM { Id = UOM.BaseUnitId, Name = "Un" },
-            new EggGrade { Id = EggGrade.AId, Code = "A" },
-            new LotType { Id = LotType.RawEggId, Code = "rawegg" },
-            new StockTrackingType { Id = LotTrackingId, Code = "lot" },
-            new HandlingUnitType { Code = HandlingUnitType.PalletCode });
-        context.SaveChanges();
+        context.Database.Migrate();
     }
 
     public string ConnectionString { get; }

@@ -19,5 +19,26 @@ namespace Migrations.Sqlite.Data.Migrations
         /// </summary>
         public InsertEggsReceiptIntoTerminalScreen() : base() { }
 
+        /// <summary>The id of the eggs receipt screen, the same on every database.</summary>
+        public static readonly Guid EggsReceiptScreenId = new("00000000-0000-0000-0009-000000000001");
+
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.InsertData(
+                table: "TerminalScreens",
+                columns: ["Id", "Code", "Name"],
+                columnTypes: ["TEXT", "TEXT", "TEXT"],
+                values: new object[] { EggsReceiptScreenId, "eggsreceipt", "Receção de Ovos" });
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DeleteData(
+                table: "TerminalScreens",
+                keyColumn: "Id",
+                keyColumnType: "TEXT",
+                keyValue: EggsReceiptScreenId);
+        }
+
     }
 }
