@@ -121,12 +121,13 @@ public class DocumentLineComponent : ComponentBase
     }
 
     /// <summary>
-    /// Sets the allocation's quantity to the line's full ordered quantity, then recalculates the
-    /// line total so the header reflects it.
+    /// Adds what is still missing on the line (ordered less counted) to the allocation, then
+    /// recalculates the line total so the header reflects it. For example, ordered 10 with
+    /// allocations of 3 and 4: the second becomes 7.
     /// </summary>
     protected void AddRemainingQuantity(DocumentLineAllocationModel documentLineAllocation)
     {
-        documentLineAllocation.Quantity = DocumentLine.OrderedQuantity;
+        documentLineAllocation.Quantity += RemainingQuantity;
         DocumentLine.RecalculateQuantity();
     }
 

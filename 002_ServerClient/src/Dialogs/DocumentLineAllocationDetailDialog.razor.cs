@@ -127,7 +127,8 @@ namespace Server.Client.Dialogs
                     return;
                 }
 
-                DocumentLineAllocationModel.OriginHandlingUnit = DocumentLineAllocationModel.DestinationHandlingUnit;
+                // The whole container is taken, so it becomes its own destination.
+                DocumentLineAllocationModel.DestinationHandlingUnit = DocumentLineAllocationModel.OriginHandlingUnit;
             }
             else
             {
@@ -603,8 +604,8 @@ namespace Server.Client.Dialogs
             }
 
 
-            // A lot that passes attribute validation confirms the allocation straight away, so the
-            // stock check below is reached only when there is no lot.
+            // A lot must pass attribute validation; the stock check below then applies with or
+            // without a lot.
             if (DocumentLineAllocation.Lot != null)
             {
                 var validationResult = LotValidator.ValidateAttributes(DocumentLineAllocation.Lot);
@@ -614,8 +615,6 @@ namespace Server.Client.Dialogs
                     Snackbar.Add(validationResult.Reason, Severity.Error, c => c.SnackbarVariant = Variant.Filled);
                     return false;
                 }
-
-                return true;
             }
 
             var selectedStockLevel = AllStockLevels

@@ -6,13 +6,10 @@ using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using Reporting.Interfaces;
 using Server.Client.Components;
-using Server.Client.Referentials.Materials;
 using Server.Client.Services;
-using Shared.Client.Models;
 using Shared.Common.Dtos;
 using Shared.Common.Entities;
 using Shared.Common.Filters;
-using Shared.Common.Interfaces;
 using Shared.Common.Models;
 using Shared.Events;
 using Shared.Events.Interfaces;
@@ -341,7 +338,7 @@ public class TerminalSettingsDialog:ComponentBase
     {
         // The busy scope is disposed when this method returns, so it covers the parallel loads,
         // the handler registration and the terminal load.
-        using var _ = LayoutService.BeginBusy();
+        using var busy = LayoutService.BeginBusy();
         await Task.WhenAll(
             RefreshDocumentTypes(),
             RefreshTerminalPrinters(),
