@@ -348,9 +348,10 @@ public class TerminalSettingsDialog:ComponentBase
         );
         EntityEventStore.RegisterHandler<EntitiesChangedEvent<Shared.Common.Entities.Terminal, Guid>>(evt =>
         {
-            // This is fire-and-forget, so a failure in the refresh is not observed here. The
-            // refresh calls StateHasChanged itself.
-            _ = RefreshTerminalPrinters();
+            // This is fire-and-forget, so a failure in the refresh is not observed here. Like the
+            // handlers below, it moves onto the renderer's context, where the refresh calls
+            // StateHasChanged itself.
+            _ = InvokeAsync(RefreshTerminalPrinters);
         });
 
         EntityEventStore.RegisterHandler<TerminalConnectedEvent>(evt =>
@@ -508,6 +509,9 @@ public class TerminalSettingsDialog:ComponentBase
         Guid? selectedPalletLabelTerminalPrinterId = SelectedPalletLabelTerminalPrinter?.Id;
         SelectedPalletLabelTerminalPrinter = null;
 
+        Guid? selectedExpPalletLabelTerminalPrinterId = SelectedExpPalletLabelTerminalPrinter?.Id;
+        SelectedExpPalletLabelTerminalPrinter = null;
+
         Guid? selectedPackagingLabelTerminalPrinterId = SelectedPackagingLabelTerminalPrinter?.Id;
         SelectedPackagingLabelTerminalPrinter = null;
 
@@ -554,6 +558,11 @@ public class TerminalSettingsDialog:ComponentBase
         if (selectedPalletLabelTerminalPrinterId != null)
         {
             SelectedPalletLabelTerminalPrinter = TerminalPrinters.FirstOrDefault(u => u.Id == selectedPalletLabelTerminalPrinterId);
+        }
+
+        if (selectedExpPalletLabelTerminalPrinterId != null)
+        {
+            SelectedExpPalletLabelTerminalPrinter = TerminalPrinters.FirstOrDefault(u => u.Id == selectedExpPalletLabelTerminalPrinterId);
         }
 
         if (selectedPackagingLabelTerminalPrinterId != null)
