@@ -1,0 +1,25 @@
+using Microsoft.EntityFrameworkCore;
+using Server;
+using Server.Components;
+using Server.Hubs;
+using Shared.Data.DbContexts;
+
+var builder = WebApplication.CreateBuilder(args);
+
+builder.Services.AddRazorComponents().AddInteractiveServerComponents();
+builder.Services.AddErpServices(builder.Configuration);
+
+var app = builder.Build();
+
+// The database is taken to the last migration before anything is served.
+using (AppDbContext context = app.Services.GetRequiredService<IDbContextFactory<AppDbContext>>().CreateDbContext())
+{
+    context.Database.Migrate();
+}
+
+app.UseAntiforgery();
+app.MapStaticAssets();
+app.MapRazorComponents<App>().AddInteractiveServerRenderMode();
+app.MapHub<TerminalHub>("/hubs/terminals");
+
+app.Run();
