@@ -6,6 +6,9 @@ using Shared.Data.DbContexts;
 
 var builder = WebApplication.CreateBuilder(args);
 
+// The static files of MudBlazor and the screens, also when run from the build output.
+builder.WebHost.UseStaticWebAssets();
+
 builder.Services.AddRazorComponents().AddInteractiveServerComponents();
 builder.Services.AddErpServices(builder.Configuration);
 
