@@ -21,5 +21,22 @@ namespace Migrations.SqlServer.Data.Migrations
         public AddStockMovementTypeToPackagingMaterialAllocation()
         {
         }
+
+        /// <summary>How an allocation of packing material moves stock; empty on the rows already there.</summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "StockMovementType",
+                table: "PackagingMaterialAllocations",
+                type: "int",
+                nullable: true);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "StockMovementType",
+                table: "PackagingMaterialAllocations");
+        }
     }
 }

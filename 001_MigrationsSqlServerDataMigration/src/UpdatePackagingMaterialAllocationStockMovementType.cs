@@ -12,5 +12,20 @@ namespace Migrations.SqlServer.Data.Migrations
     [Migration("20250530040018_UpdatePackagingMaterialAllocationStockMovementType")]
     public partial class UpdatePackagingMaterialAllocationStockMovementType : Migration
     {
+        /// <summary>
+        /// The allocations stored before the column existed all took material out of stock, the
+        /// first stock movement type (0).
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.Sql("UPDATE PackagingMaterialAllocations SET StockMovementType = 0 WHERE StockMovementType IS NULL;");
+        }
+
+        /// <summary>
+        /// The filled rows cannot be told from those that had the type already, so they stay.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }
