@@ -85,6 +85,35 @@ public class DocumentLineAllocationDetailDialogTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task NewProducerCode_IsCheckedAndStoredOnTheSupplier()
+    {
+        var supplier = _context.Database.Add(new Supplier { Name = "Quinta do Vale" });
+        var product = new Product
+        {
+            Name = "Ovos Crus",
+            ProductType = new ProductType { Code = "rawegg" },
+            StockTrackingType = new StockTrackingType { Code = "lot" },
+            EggProductionSystem = new EggProductionSystem { Code = 1, Name = "Ar livre" }
+        };
+        var document = new Document { DocumentType = new DocumentType { OperationType = OperationType.Incoming }, Supplier = supplier };
+        var lot = new Lot { LotType = new LotType { EggProducerCodeRequirement = PropertyRequirement.Required } };
+        var (provider, _) = await Open(document, new DocumentLineAllocation { Product = product, UOM = _unit, Lot = lot });
+
+        provider.FindAll("button").First(x => x.InnerHtml.Contains("fa-plus")).Click();
+        var code = provider.WaitForElement(".mud-dialog-container:last-child input");
+        code.Input("2PT1234567");
+        provider.FindAll("button").Last(x => x.TextContent == "Confirmar").Click();
+        provider.WaitForAssertion(() => Assert.Contains("Código de produtor inválido", _context.Bunit.Render<MudSnackbarProvider>().Markup));
+
+        provider.Find(".mud-dialog-container:last-child input").Input("1pt7654321");
+        provider.FindAll("button").Last(x => x.TextContent == "Confirmar").Click();
+        provider.WaitForAssertion(() => Assert.Equal("1PT7654321", lot.EggProducerCode));
+        Assert.Equal("1PT7654321", Assert.Single(document.Supplier.SupplierLayingHouses).EggProducerCode);
+        var stored = await _context.Get<Shared.Interfaces.ISupplierService>().FindByIdAsync(supplier.Id!.Value, Shared.Util.SupplierUtil.Includes);
+        Assert.Equal("1PT7654321", Assert.Single(stored!.SupplierLayingHouses).EggProducerCode);
+    }
+
+    [Fact]
     public async Task Delivery_TakesAStockLevelAndRefusesMoreThanItsLotHasAvailable()
     {
         var product = _context.Database.Add(TestDatabase.NewProduct("Ovos M"));

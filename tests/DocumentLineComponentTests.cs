@@ -94,7 +94,7 @@ public class DocumentLineComponentTests : IAsyncLifetime
     [Fact]
     public void AddRemainingQuantity_FillsTheLineUp()
     {
-        var component = Render<RemainingQuantityComponent>(OperationType.Incoming);
+        var component = Render<QuantityActionsComponent>(OperationType.Incoming);
 
         component.Instance.AddRemaining(_line.DocumentLineAllocations[1]);
 
@@ -102,10 +102,33 @@ public class DocumentLineComponentTests : IAsyncLifetime
         Assert.Equal(10m, _line.Quantity);
     }
 
-    /// <summary>Reaches the component's protected AddRemainingQuantity.</summary>
-    public class RemainingQuantityComponent : DocumentLineComponent
+    [Fact]
+    public async Task QuantityDialog_AddsToOrSetsTheAllocation()
+    {
+        var provider = _context.RenderProviders();
+        var component = Render<QuantityActionsComponent>(OperationType.Incoming);
+        var allocation = _line.DocumentLineAllocations[1];
+
+        async Task Enter(Func<Task> open, string quantity)
+        {
+            var opened = component.InvokeAsync(open);
+            provider.WaitForElement("input").Input(quantity);
+            provider.FindAll("button").Single(x => x.TextContent == "Confirmar").Click();
+            await opened;
+        }
+
+        await Enter(() => component.Instance.AddCustom(allocation), "2");
+        Assert.Equal((6m, 9m), (allocation.Quantity, _line.Quantity));
+        await Enter(() => component.Instance.Set(allocation), "1.5");
+        Assert.Equal((1.5m, 4.5m), (allocation.Quantity, _line.Quantity));
+    }
+
+    /// <summary>Reaches the component's protected quantity actions.</summary>
+    public class QuantityActionsComponent : DocumentLineComponent
     {
         public void AddRemaining(DocumentLineAllocationModel allocation) => AddRemainingQuantity(allocation);
+        public Task AddCustom(DocumentLineAllocationModel allocation) => AddCustomQuantity(allocation);
+        public Task Set(DocumentLineAllocationModel allocation) => SetQuantity(allocation);
     }
 
     public Task InitializeAsync() => Task.CompletedTask;
