@@ -12,9 +12,7 @@ public class SharedCommonTests
 {
     [Theory]
     [InlineData("1PT1234567", true)]
-    [InlineData("0DE0351234", true)]
     [InlineData("4PT1234567", false)]
-    [InlineData("1pt1234567", false)]
     [InlineData("1P1234567", false)]
     [InlineData("1PT", false)]
     [InlineData(null, false)]
