@@ -217,14 +217,9 @@ namespace Migrations.Sqlite.Data.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "TEXT", nullable: false),
-                    HandlingUnitIdentifier = table.Column<string>(type: "TEXT", nullable: false),
-                    HandlingUnitTypeId = table.Column<Guid>(type: "TEXT", nullable: true)
+                    HandlingUnitIdentifier = table.Column<string>(type: "TEXT", nullable: false)
                 },
-                constraints: table =>
-                {
-                    table.PrimaryKey("PK_HandlingUnits", x => x.Id);
-                    table.ForeignKey("FK_HandlingUnits_HandlingUnitTypes_HandlingUnitTypeId", x => x.HandlingUnitTypeId, "HandlingUnitTypes", "Id");
-                });
+                constraints: table => table.PrimaryKey("PK_HandlingUnits", x => x.Id));
 
             migrationBuilder.CreateTable(
                 name: "Documents",
@@ -510,7 +505,6 @@ namespace Migrations.Sqlite.Data.Migrations
             migrationBuilder.CreateIndex("IX_Documents_OriginLocationId", "Documents", "OriginLocationId");
             migrationBuilder.CreateIndex("IX_Documents_SeriesId", "Documents", "SeriesId");
             migrationBuilder.CreateIndex("IX_Documents_SupplierId", "Documents", "SupplierId");
-            migrationBuilder.CreateIndex("IX_HandlingUnits_HandlingUnitTypeId", "HandlingUnits", "HandlingUnitTypeId");
             migrationBuilder.CreateIndex("IX_Lots_EggProductionSystemId", "Lots", "EggProductionSystemId");
             migrationBuilder.CreateIndex("IX_Lots_LotTypeId", "Lots", "LotTypeId");
             migrationBuilder.CreateIndex("IX_Lots_ProductId", "Lots", "ProductId");
