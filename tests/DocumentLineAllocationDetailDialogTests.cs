@@ -1,4 +1,6 @@
 using Bunit;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using Server.Client.Dialogs;
 using Shared.Client.Services;
@@ -30,11 +32,12 @@ public class DocumentLineAllocationDetailDialogTests : IAsyncLifetime
         return (provider, reference);
     }
 
-    private static void TypeQuantity(IRenderedComponent<MudDialogProvider> provider, decimal quantity) =>
-        provider.FindComponents<MudNumericField<decimal>>().Single().Find("input").Input(quantity.ToString());
+    // Awaited, so that the dialog has taken the event before the test reads what it changed.
+    private static Task TypeQuantity(IRenderedComponent<MudDialogProvider> provider, decimal quantity) =>
+        provider.FindComponents<MudNumericField<decimal>>().Single().Find("input").InputAsync(new ChangeEventArgs { Value = quantity.ToString() });
 
-    private static void Confirm(IRenderedComponent<MudDialogProvider> provider) =>
-        provider.FindAll("button").Single(x => x.TextContent == "Confirmar").Click();
+    private static Task Confirm(IRenderedComponent<MudDialogProvider> provider) =>
+        provider.FindAll("button").Single(x => x.TextContent == "Confirmar").ClickAsync(new MouseEventArgs());
 
     [Fact]
     public async Task Receipt_TakesAQuantityAndAScannedLabel()
@@ -72,14 +75,14 @@ public class DocumentLineAllocationDetailDialogTests : IAsyncLifetime
         Assert.Equal("QV-42", allocation.Lot.SupplierLotCode);
         Assert.Equal(new DateTime(2025, 6, 30), allocation.Lot.BestBeforeDate);
 
-        TypeQuantity(provider, 0);
-        Confirm(provider);
+        await TypeQuantity(provider, 0);
+        await Confirm(provider);
         provider.WaitForAssertion(() => Assert.Contains("Quantidade inválida ou vazia", _context.Bunit.Render<MudSnackbarProvider>().Markup));
         Assert.False(reference.Result.IsCompleted);
 
-        TypeQuantity(provider, 10);
-        Confirm(provider);
-        var result = await reference.Result;
+        await TypeQuantity(provider, 10);
+        await Confirm(provider);
+        var result = await reference.Result.WaitAsync(TimeSpan.FromSeconds(30));
         Assert.Same(allocation, result!.Data);
         Assert.Equal(10m, allocation.Quantity);
     }
@@ -101,12 +104,12 @@ public class DocumentLineAllocationDetailDialogTests : IAsyncLifetime
 
         provider.FindAll("button").First(x => x.InnerHtml.Contains("fa-plus")).Click();
         var code = provider.WaitForElement(".mud-dialog-container:last-child input");
-        code.Input("2PT1234567");
-        provider.FindAll("button").Last(x => x.TextContent == "Confirmar").Click();
+        await code.InputAsync(new ChangeEventArgs { Value = "2PT1234567" });
+        await provider.FindAll("button").Last(x => x.TextContent == "Confirmar").ClickAsync(new MouseEventArgs());
         provider.WaitForAssertion(() => Assert.Contains("Código de produtor inválido", _context.Bunit.Render<MudSnackbarProvider>().Markup));
 
-        provider.Find(".mud-dialog-container:last-child input").Input("1pt7654321");
-        provider.FindAll("button").Last(x => x.TextContent == "Confirmar").Click();
+        await provider.Find(".mud-dialog-container:last-child input").InputAsync(new ChangeEventArgs { Value = "1pt7654321" });
+        await provider.FindAll("button").Last(x => x.TextContent == "Confirmar").ClickAsync(new MouseEventArgs());
         provider.WaitForAssertion(() => Assert.Equal("1PT7654321", lot.EggProducerCode));
         Assert.Equal("1PT7654321", Assert.Single(document.Supplier.SupplierLayingHouses).EggProducerCode);
         var stored = await _context.Get<Shared.Interfaces.ISupplierService>().FindByIdAsync(supplier.Id!.Value, Shared.Util.SupplierUtil.Includes);
@@ -144,20 +147,20 @@ public class DocumentLineAllocationDetailDialogTests : IAsyncLifetime
         Assert.Equal(pallet.Id, allocation.DestinationHandlingUnit!.Id);
 
         // Part of the pallet leaves the destination open; all of it makes the pallet its own destination again.
-        TypeQuantity(provider, 5);
+        await TypeQuantity(provider, 5);
         Assert.Null(allocation.DestinationHandlingUnit);
-        TypeQuantity(provider, 10);
+        await TypeQuantity(provider, 10);
         Assert.Equal(pallet.Id, allocation.OriginHandlingUnit!.Id);
         Assert.Equal(pallet.Id, allocation.DestinationHandlingUnit!.Id);
 
         // Only 4 of the lot are available.
-        Confirm(provider);
+        await Confirm(provider);
         provider.WaitForAssertion(() => Assert.Contains("Não existe quantidade suficiente em stock", _context.Bunit.Render<MudSnackbarProvider>().Markup));
         Assert.False(reference.Result.IsCompleted);
 
-        TypeQuantity(provider, 4);
-        Confirm(provider);
-        Assert.Same(allocation, (await reference.Result)!.Data);
+        await TypeQuantity(provider, 4);
+        await Confirm(provider);
+        Assert.Same(allocation, (await reference.Result.WaitAsync(TimeSpan.FromSeconds(30)))!.Data);
     }
 
     public Task InitializeAsync() => Task.CompletedTask;

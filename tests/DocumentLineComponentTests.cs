@@ -1,5 +1,6 @@
 using Bunit;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using Server.Client.Components;
 using Shared.Common.Entities;
@@ -112,9 +113,9 @@ public class DocumentLineComponentTests : IAsyncLifetime
         async Task Enter(Func<Task> open, string quantity)
         {
             var opened = component.InvokeAsync(open);
-            provider.WaitForElement("input").Input(quantity);
-            provider.FindAll("button").Single(x => x.TextContent == "Confirmar").Click();
-            await opened;
+            await provider.WaitForElement("input").InputAsync(new ChangeEventArgs { Value = quantity });
+            await provider.FindAll("button").Single(x => x.TextContent == "Confirmar").ClickAsync(new MouseEventArgs());
+            await opened.WaitAsync(TimeSpan.FromSeconds(30));
         }
 
         await Enter(() => component.Instance.AddCustom(allocation), "2");

@@ -1,4 +1,5 @@
 using Bunit;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.EntityFrameworkCore;
 using MudBlazor;
 using Server.Client.Components;
@@ -77,8 +78,8 @@ public class TerminalSettingsDialogTests : IAsyncLifetime
         await provider.InvokeAsync(() => provider.FindComponent<TerminalPrinterSelect>().Instance.ValueChanged.InvokeAsync(Printer(provider, "Zebra Cais")));
         await provider.InvokeAsync(() => provider.FindComponents<MudSelect<string>>().Last().Instance.ValueChanged.InvokeAsync("Guia.frx"));
 
-        provider.FindAll("button").Single(x => x.TextContent == "Gravar").Click();
-        await reference.Result;
+        await provider.FindAll("button").Single(x => x.TextContent == "Gravar").ClickAsync(new MouseEventArgs());
+        await reference.Result.WaitAsync(TimeSpan.FromSeconds(30));
 
         Terminal stored = Stored();
         Assert.Equal((_terminal.Id, "Zebra"), (stored.PalletLabelPrinterTerminalId, stored.PalletLabelPrinter));
@@ -115,7 +116,7 @@ public class TerminalSettingsDialogTests : IAsyncLifetime
         provider.WaitForAssertion(() => Assert.Contains("Zebra 2", provider.FindComponents<TerminalPrinterSelect>()[0].Markup));
         Assert.DoesNotContain("Zebra Cais", provider.FindComponents<TerminalPrinterSelect>()[1].Markup);
 
-        provider.FindAll("button").Single(x => x.TextContent == "Gravar").Click();
+        await provider.FindAll("button").Single(x => x.TextContent == "Gravar").ClickAsync(new MouseEventArgs());
         provider.WaitForAssertion(() => Assert.Equal("Zebra 2", Stored().PalletLabelPrinter));
         Assert.Null(Stored().ExpPalletLabelPrinter);
     }
