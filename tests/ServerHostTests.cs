@@ -19,6 +19,7 @@ public class ServerHostTests
             .UseSetting("ConnectionStrings:Erp", database.ConnectionString)
             .UseSetting("Urls", ""));
         using HttpClient client = factory.CreateClient();
+        client.DefaultRequestHeaders.AcceptLanguage.ParseAdd("pt-PT");
 
         using (AppDbContext context = database.ContextFactory.CreateDbContext())
         {
@@ -31,6 +32,7 @@ public class ServerHostTests
         string receipt = WebUtility.HtmlDecode(await client.GetStringAsync("/documents/a0000000-0000-0000-0000-000000000001"));
         Assert.Contains("Ovos Crus Ar Livre", receipt);
         Assert.Contains("QV-0601", receipt);
+        Assert.Contains("01/06/2025", receipt); // the lot's lay date in the browser's culture
 
         var terminalId = new Guid("20000000-0000-0000-0000-000000000002");
         await using var connection = new HubConnectionBuilder()

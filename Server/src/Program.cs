@@ -1,3 +1,4 @@
+using System.Globalization;
 using Microsoft.EntityFrameworkCore;
 using Server;
 using Server.Components;
@@ -20,6 +21,9 @@ using (AppDbContext context = app.Services.GetRequiredService<IDbContextFactory<
     context.Database.Migrate();
 }
 
+// The screens format dates in the browser's culture, which it names in Accept-Language.
+app.UseRequestLocalization(options => options.AddSupportedCultures(
+    CultureInfo.GetCultures(CultureTypes.AllCultures).Select(culture => culture.Name).ToArray()));
 app.UseAntiforgery();
 app.MapStaticAssets();
 app.MapRazorComponents<App>().AddInteractiveServerRenderMode();
