@@ -44,13 +44,14 @@ namespace Migrations.SqlServer.Data.Migrations
                 -- Rename EGG GRADE to Grade
                 MERGE INTO TemplateComponents AS T
                 USING (VALUES
-                    (REPLICATE('0', 24), 'Beetlebox', '1st Line - Result', 'Grade', '-', 11, '20', 'Alphabet', 1, 0, 2, NULL, NULL, 0, 'BTB_FIRSTLINE_RESULT_1', '2025-04-15 14:03:26.7042964')
+                    (REPLICATE('0', 24), 'Beetlebox', '1st Line - Result', 'Grade', '-', 11, '20', 'Alphabet', 1, 0, 2, NULL, NULL, 0, NULL, 'BTB_FIRSTLINE_RESULT_1', '2025-04-15 14:03:26.7042964')
                 ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
-                ON T.IdCode = S.IdCode
+                ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
                     DepartmentName = S.DepartmentName,
                     ParentIdCode = S.ParentIdCode,
+                    IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
                     TextSize = S.TextSize,
@@ -67,14 +68,15 @@ namespace Migrations.SqlServer.Data.Migrations
                 -- Rename EGG GRADE to Grade
                 MERGE INTO TemplateComponents AS T
                 USING (VALUES
-                    (REPLICATE('0', 24), 'NFC', '1st Line - Result', 'Grade', ' ', 11, '20', 'Alphabet', 1, 0, 0, NULL, '_CEICWOOOO82B', 0, 'NFC_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7438817'),
-                    (REPLICATE('0', 24), 'NFC', '1st Line - Result', 'Grade', '-', 12, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, 'NFC_FIRSTLINE_RESULT_2', '2025-04-15 14:03:26.7439908')
+                    (REPLICATE('0', 24), 'NFC', '1st Line - Result', 'Grade', ' ', 11, '20', 'Alphabet', 1, 0, 0, NULL, '_CEICWOOOO82B', 0, NULL, 'NFC_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7438817'),
+                    (REPLICATE('0', 24), 'NFC', '1st Line - Result', 'Grade', '-', 12, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'NFC_FIRSTLINE_RESULT_2', '2025-04-15 14:03:26.7439908')
                 ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
-                ON T.IdCode = S.IdCode
+                ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
                     DepartmentName = S.DepartmentName,
                     ParentIdCode = S.ParentIdCode,
+                    IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
                     TextSize = S.TextSize,
@@ -105,14 +107,15 @@ namespace Migrations.SqlServer.Data.Migrations
                 -- Rename EGG GRADE to Grade
                 MERGE INTO TemplateComponents AS T
                 USING (VALUES
-                    (REPLICATE('0', 24), 'FREEMART', '1st Line - Result', 'Grade', '-', 17, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, 'FREEMART_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7515816'),
-                    (REPLICATE('0', 24), 'FREEMART', '1st Line - Result', 'Grade', ' ', 18, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, 'FREEMART_FIRSTLINE_RESULT_4', '2025-04-15 14:03:26.7516804')
+                    (REPLICATE('0', 24), 'FREEMART', '1st Line - Result', 'Grade', '-', 17, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'FREEMART_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7515816'),
+                    (REPLICATE('0', 24), 'FREEMART', '1st Line - Result', 'Grade', ' ', 18, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'FREEMART_FIRSTLINE_RESULT_4', '2025-04-15 14:03:26.7516804')
                 ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
-                ON T.IdCode = S.IdCode
+                ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
                     DepartmentName = S.DepartmentName,
                     ParentIdCode = S.ParentIdCode,
+                    IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
                     TextSize = S.TextSize,
@@ -143,14 +146,15 @@ namespace Migrations.SqlServer.Data.Migrations
                 -- Rename EGG GRADE to Grade
                 MERGE INTO TemplateComponents AS T
                 USING (VALUES
-                    (REPLICATE('0', 24), 'LARVAE', '1st Line - Result', 'Grade', '-', 17, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, 'LARVAE_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7563157'),
-                    (REPLICATE('0', 24), 'LARVAE', '1st Line - Result', 'Grade', ' ', 18, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, 'LARVAE_FIRSTLINE_RESULT_4', '2025-04-15 14:03:26.7564197')
+                    (REPLICATE('0', 24), 'LARVAE', '1st Line - Result', 'Grade', '-', 17, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'LARVAE_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7563157'),
+                    (REPLICATE('0', 24), 'LARVAE', '1st Line - Result', 'Grade', ' ', 18, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'LARVAE_FIRSTLINE_RESULT_4', '2025-04-15 14:03:26.7564197')
                 ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
-                ON T.IdCode = S.IdCode
+                ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
                     DepartmentName = S.DepartmentName,
                     ParentIdCode = S.ParentIdCode,
+                    IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
                     TextSize = S.TextSize,
@@ -181,14 +185,15 @@ namespace Migrations.SqlServer.Data.Migrations
                 -- Rename EGG GRADE to Grade
                 MERGE INTO TemplateComponents AS T
                 USING (VALUES
-                    (REPLICATE('0', 24), 'FRESHEGG', '1st Line - Result', 'Grade', '-', 13, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, 'LAYING_FIRSTLINE_RESULT_1', '2025-04-15 14:03:26.7606445'),
-                    (REPLICATE('0', 24), 'FRESHEGG', '2ND GRADE', 'Grade', '-', 16, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, 'LAYING_SECONDLINE_RESULT_1', '2025-04-15 14:03:26.7607422')
+                    (REPLICATE('0', 24), 'FRESHEGG', '1st Line - Result', 'Grade', '-', 13, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'LAYING_FIRSTLINE_RESULT_1', '2025-04-15 14:03:26.7606445'),
+                    (REPLICATE('0', 24), 'FRESHEGG', '2ND GRADE', 'Grade', '-', 16, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'LAYING_SECONDLINE_RESULT_1', '2025-04-15 14:03:26.7607422')
                 ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
-                ON T.IdCode = S.IdCode
+                ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
                     DepartmentName = S.DepartmentName,
                     ParentIdCode = S.ParentIdCode,
+                    IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
                     TextSize = S.TextSize,
