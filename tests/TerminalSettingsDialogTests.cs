@@ -121,6 +121,19 @@ public class TerminalSettingsDialogTests : IAsyncLifetime
         Assert.Null(Stored().ExpPalletLabelPrinter);
     }
 
+    [Fact]
+    public async Task ClosedDialog_TakesNoMoreTerminalEvents()
+    {
+        var (provider, reference) = await Open();
+        var printersByTerminal = provider.FindComponent<TerminalPrinterSelect>().Instance.PrintersByTerminal;
+        await provider.FindAll("button").Single(x => x.TextContent == "Cancelar").ClickAsync(new MouseEventArgs());
+        await reference.Result.WaitAsync(TimeSpan.FromSeconds(30));
+        provider.WaitForAssertion(() => Assert.DoesNotContain("Impressão Etiquetas", provider.Markup));
+
+        await provider.InvokeAsync(() => _context.Get<IEntityEventStore>().Publish(new TerminalConnectedEvent(_dock)));
+        Assert.False(printersByTerminal.Keys.Single(x => x.Id == _dock.Id).IsConnected);
+    }
+
     public Task InitializeAsync() => Task.CompletedTask;
 
     public async Task DisposeAsync()

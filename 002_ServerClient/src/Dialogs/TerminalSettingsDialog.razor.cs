@@ -21,7 +21,7 @@ using System.Linq.Expressions;
 
 namespace Server.Client.Dialogs;
 
-public class TerminalSettingsDialog:ComponentBase
+public class TerminalSettingsDialog:ComponentBase, IDisposable
 {
     //Services
 
@@ -54,6 +54,9 @@ public class TerminalSettingsDialog:ComponentBase
     public List<ReportFile> PackagingLabelReports = new List<ReportFile>();
 
     private MudDataGrid<TerminalDocumentTemplateRuleModel>? _documentTemplateRuleGrid;
+
+    // The store outlives the dialog, so its handlers are taken out again when the dialog closes.
+    private readonly List<IDisposable> _eventHandlerRegistrations = new();
 
     private TerminalPrinter? SelectedDocumentTerminalPrinter = null;
     public TerminalPrinter? SelectedPalletLabelTerminalPrinter = null;
@@ -346,15 +349,15 @@ public class TerminalSettingsDialog:ComponentBase
             RefreshPalletLabelReports(),
             RefreshPackagingLabelReports()
         );
-        EntityEventStore.RegisterHandler<EntitiesChangedEvent<Shared.Common.Entities.Terminal, Guid>>(evt =>
+        _eventHandlerRegistrations.Add(EntityEventStore.RegisterHandler<EntitiesChangedEvent<Shared.Common.Entities.Terminal, Guid>>(evt =>
         {
             // This is fire-and-forget, so a failure in the refresh is not observed here. Like the
             // handlers below, it moves onto the renderer's context, where the refresh calls
             // StateHasChanged itself.
             _ = InvokeAsync(RefreshTerminalPrinters);
-        });
+        }));
 
-        EntityEventStore.RegisterHandler<TerminalConnectedEvent>(evt =>
+        _eventHandlerRegistrations.Add(EntityEventStore.RegisterHandler<TerminalConnectedEvent>(evt =>
         {
             // Store events can arrive outside the renderer's context. InvokeAsync moves both the
             // flag change and StateHasChanged onto it.
@@ -373,9 +376,9 @@ public class TerminalSettingsDialog:ComponentBase
                     Console.WriteLine($"Updated terminal.IsConnected to {terminal.IsConnected}");
                 }
             });
-        });
+        }));
 
-        EntityEventStore.RegisterHandler<TerminalDisconnectedEvent>(evt =>
+        _eventHandlerRegistrations.Add(EntityEventStore.RegisterHandler<TerminalDisconnectedEvent>(evt =>
         {
             _ = InvokeAsync(() =>
             {
@@ -389,9 +392,15 @@ public class TerminalSettingsDialog:ComponentBase
                     Console.WriteLine($"Updated terminal.IsConnected to {terminal.IsConnected}");
                 }
             });
-        });
+        }));
 
         await LoadTerminalAsync(TerminalId);
+    }
+
+    public void Dispose()
+    {
+        foreach (IDisposable registration in _eventHandlerRegistrations)
+            registration.Dispose();
     }
 
     protected async Task LoadTerminalAsync(Guid terminalId)

@@ -10,7 +10,7 @@ public class EntityEventStore : IEntityEventStore
 {
     private readonly Dictionary<Type, List<Delegate>> _handlers = new();
 
-    public void RegisterHandler<TEvent>(Action<TEvent> handler)
+    public IDisposable RegisterHandler<TEvent>(Action<TEvent> handler)
     {
         lock (_handlers)
         {
@@ -19,6 +19,13 @@ public class EntityEventStore : IEntityEventStore
                 _handlers[typeof(TEvent)] = handlers = new List<Delegate>();
             }
             handlers.Add(handler);
+            return new Registration(() =>
+            {
+                lock (_handlers)
+                {
+                    handlers.Remove(handler);
+                }
+            });
         }
     }
 
@@ -34,5 +41,10 @@ public class EntityEventStore : IEntityEventStore
         {
             handler(evt);
         }
+    }
+
+    private sealed class Registration(Action unregister) : IDisposable
+    {
+        public void Dispose() => unregister();
     }
 }

@@ -2,6 +2,7 @@ namespace Shared.Events.Interfaces;
 
 public interface IEntityEventStore
 {
-    void RegisterHandler<TEvent>(Action<TEvent> handler);
+    /// <summary>Disposing what this returns takes the handler out again.</summary>
+    IDisposable RegisterHandler<TEvent>(Action<TEvent> handler);
     void Publish<TEvent>(TEvent evt);
 }
