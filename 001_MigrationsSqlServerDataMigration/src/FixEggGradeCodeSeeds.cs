@@ -45,7 +45,7 @@ namespace Migrations.SqlServer.Data.Migrations
                 MERGE INTO TemplateComponents AS T
                 USING (VALUES
                     (REPLICATE('0', 24), 'Beetlebox', '1st Line - Result', 'Grade', '-', 11, '20', 'Alphabet', 1, 0, 2, NULL, NULL, 0, NULL, 'BTB_FIRSTLINE_RESULT_1', '2025-04-15 14:03:26.7042964')
-                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
+                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, [TextSize], TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
                 ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
@@ -54,7 +54,7 @@ namespace Migrations.SqlServer.Data.Migrations
                     IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
-                    TextSize = S.TextSize,
+                    [TextSize] = S.[TextSize],
                     TextType = S.TextType,
                     Entry = S.Entry,
                     EntryDropdownType = S.EntryDropdownType,
@@ -70,7 +70,7 @@ namespace Migrations.SqlServer.Data.Migrations
                 USING (VALUES
                     (REPLICATE('0', 24), 'NFC', '1st Line - Result', 'Grade', ' ', 11, '20', 'Alphabet', 1, 0, 0, NULL, '_CEICWOOOO82B', 0, NULL, 'NFC_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7438817'),
                     (REPLICATE('0', 24), 'NFC', '1st Line - Result', 'Grade', '-', 12, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'NFC_FIRSTLINE_RESULT_2', '2025-04-15 14:03:26.7439908')
-                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
+                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, [TextSize], TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
                 ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
@@ -79,7 +79,7 @@ namespace Migrations.SqlServer.Data.Migrations
                     IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
-                    TextSize = S.TextSize,
+                    [TextSize] = S.[TextSize],
                     TextType = S.TextType,
                     Entry = S.Entry,
                     EntryDropdownType = S.EntryDropdownType,
@@ -109,7 +109,7 @@ namespace Migrations.SqlServer.Data.Migrations
                 USING (VALUES
                     (REPLICATE('0', 24), 'FREEMART', '1st Line - Result', 'Grade', '-', 17, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'FREEMART_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7515816'),
                     (REPLICATE('0', 24), 'FREEMART', '1st Line - Result', 'Grade', ' ', 18, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'FREEMART_FIRSTLINE_RESULT_4', '2025-04-15 14:03:26.7516804')
-                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
+                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, [TextSize], TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
                 ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
@@ -118,7 +118,7 @@ namespace Migrations.SqlServer.Data.Migrations
                     IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
-                    TextSize = S.TextSize,
+                    [TextSize] = S.[TextSize],
                     TextType = S.TextType,
                     Entry = S.Entry,
                     EntryDropdownType = S.EntryDropdownType,
@@ -148,7 +148,7 @@ namespace Migrations.SqlServer.Data.Migrations
                 USING (VALUES
                     (REPLICATE('0', 24), 'LARVAE', '1st Line - Result', 'Grade', '-', 17, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'LARVAE_FIRSTLINE_RESULT_3', '2025-04-15 14:03:26.7563157'),
                     (REPLICATE('0', 24), 'LARVAE', '1st Line - Result', 'Grade', ' ', 18, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'LARVAE_FIRSTLINE_RESULT_4', '2025-04-15 14:03:26.7564197')
-                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
+                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, [TextSize], TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
                 ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
@@ -157,7 +157,7 @@ namespace Migrations.SqlServer.Data.Migrations
                     IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
-                    TextSize = S.TextSize,
+                    [TextSize] = S.[TextSize],
                     TextType = S.TextType,
                     Entry = S.Entry,
                     EntryDropdownType = S.EntryDropdownType,
@@ -187,7 +187,7 @@ namespace Migrations.SqlServer.Data.Migrations
                 USING (VALUES
                     (REPLICATE('0', 24), 'FRESHEGG', '1st Line - Result', 'Grade', '-', 13, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'LAYING_FIRSTLINE_RESULT_1', '2025-04-15 14:03:26.7606445'),
                     (REPLICATE('0', 24), 'FRESHEGG', '2ND GRADE', 'Grade', '-', 16, '20', 'Alphabet', 1, 0, 0, NULL, NULL, 0, NULL, 'LAYING_SECONDLINE_RESULT_1', '2025-04-15 14:03:26.7607422')
-                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, TextSize, TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
+                ) AS S (TransactionCode, DepartmentName, ParentIdCode, IdCode, Answer, SortOrder, [TextSize], TextType, Entry, EntryDropdownType, IsDecimal, InclusiveZero, Link_Code, PageIdx, ImportIdx, ImportIdCode, CreatedTime)
                 ON T.ImportIdCode = S.ImportIdCode
                 WHEN MATCHED THEN
                 UPDATE SET
@@ -196,7 +196,7 @@ namespace Migrations.SqlServer.Data.Migrations
                     IdCode = S.IdCode,
                     Answer = S.Answer,
                     SortOrder = S.SortOrder,
-                    TextSize = S.TextSize,
+                    [TextSize] = S.[TextSize],
                     TextType = S.TextType,
                     Entry = S.Entry,
                     EntryDropdownType = S.EntryDropdownType,
