@@ -1,6 +1,7 @@
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Migrations.Operations;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
 using Migrations.SqlServer.Data;
 using Shared.Data.DbContexts;
 
@@ -31,6 +32,15 @@ public class SqlServerMigrationTests
             }
             previous = recorded;
         }
+    }
+
+    [Fact]
+    public void Script_ParsesAsTransactSql()
+    {
+        string script = _context.GetService<IMigrator>().GenerateScript();
+
+        new TSql160Parser(initialQuotedIdentifiers: true).Parse(new StringReader(script), out IList<ParseError> errors);
+        Assert.Empty(errors.Select(error => $"{error.Line}: {error.Message}"));
     }
 
     [Fact]
