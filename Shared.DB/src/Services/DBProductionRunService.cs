@@ -164,7 +164,7 @@ namespace Shared.DB.Services
                             }
 
                             // Update allocation quantity
-                            componentAllocation.Quantity += (componentQuantity/(decimal)rawEggDiv/(decimal)eggSizes.Count());
+                            componentAllocation.Quantity += (componentQuantity/rawEggDiv/eggSizes.Count());
                             eggInputComponentLine.RecalculateQuantity();
 
                         }
@@ -226,7 +226,7 @@ namespace Shared.DB.Services
                     }
 
                     // Update allocation quantity
-                    componentAllocation.Quantity += (componentQuantity/(decimal)rawEggDiv/(decimal)eggSizes.Count());
+                    componentAllocation.Quantity += (componentQuantity/rawEggDiv/eggSizes.Count());
                     eggInputComponentLine.RecalculateQuantity();
                 }
             }
