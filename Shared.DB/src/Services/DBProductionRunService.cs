@@ -262,10 +262,10 @@ namespace Shared.DB.Services
                 });
 
                 // First() throws if the product's own UOM is not among the line's UOM options.
-                UomOption uomOptionModel = componentLine.UomOptions
+                UomOption uomOption = componentLine.UomOptions
                     .First(u => u.Uom.Id == product.UOM.Id);
 
-                componentLine.SelectedUomOption = uomOptionModel;
+                componentLine.SelectedUomOption = uomOption;
 
                 // Add the new product component line to the document lines
                 productionBatchDocument.DocumentLines.Add(componentLine);
@@ -312,8 +312,8 @@ namespace Shared.DB.Services
 
                 // The first replenishment of the same product supplies the origin handling unit
                 // and lot. Without one, the allocation is made with both left null.
-                ProductionReplenishmentModel? r = replenishments.FirstOrDefault(r => r.Product.Id == bomProduct.Id);
-                StockLevel? stockLevel = r?.Lines.FirstOrDefault()?.StockLevel;
+                ProductionReplenishmentModel? replenishment = replenishments.FirstOrDefault(r => r.Product.Id == bomProduct.Id);
+                StockLevel? stockLevel = replenishment?.Lines.FirstOrDefault()?.StockLevel;
                 Console.WriteLine($"AllocateBomPackingMaterials - stockLevel: {stockLevel}");
                 HandlingUnit? handlingUnit = null;
                 Lot? lot = null;
@@ -375,8 +375,8 @@ namespace Shared.DB.Services
                     product,
                     orderedQuantity);
 
-                ProductionReplenishmentModel? r = replenishments.FirstOrDefault(r => r.Product.Id == product.Id);
-                StockLevel? stockLevel = r?.Lines.FirstOrDefault()?.StockLevel;
+                ProductionReplenishmentModel? replenishment = replenishments.FirstOrDefault(r => r.Product.Id == product.Id);
+                StockLevel? stockLevel = replenishment?.Lines.FirstOrDefault()?.StockLevel;
                 Console.WriteLine($"AllocatePackagingMaterials - stockLevel: {stockLevel}");
                 HandlingUnit? handlingUnit = null;
                 Lot? lot = null;
