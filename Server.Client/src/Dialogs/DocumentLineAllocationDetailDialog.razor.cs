@@ -335,10 +335,10 @@ namespace Server.Client.Dialogs
             // Register the text input handler.
             this.RegisterTextInputHandler?.Invoke(text => HandleTextInputAsync(text));
 
-            var huts = await HandlingUnitTypeService.GetAllAsync();
+            var handlingUnitTypes = await HandlingUnitTypeService.GetAllAsync();
             // First throws if no handling unit type has the pallet code, so the dialog cannot
             // start without one.
-            _palletHandlingUnitType = huts.First((hut) => hut.Code == HandlingUnitType.PalletCode);
+            _palletHandlingUnitType = handlingUnitTypes.First((handlingUnitType) => handlingUnitType.Code == HandlingUnitType.PalletCode);
 
             _company = await CompanyService.GetAsync();
 
@@ -389,7 +389,7 @@ namespace Server.Client.Dialogs
             }
             else
             {
-                RefreshEggproducerCodes();
+                RefreshEggProducerCodes();
             }
 
             // The difference is measured against the ordered quantity. When nothing was ordered
@@ -439,7 +439,7 @@ namespace Server.Client.Dialogs
         /// Lists only the supplier's laying-house codes that pass validation and whose first
         /// character matches the product's egg production system code.
         /// </summary>
-        private void RefreshEggproducerCodes()
+        private void RefreshEggProducerCodes()
         {
 
             if (DocumentLineAllocation.Product.StockTrackingType.Code != "lot")
