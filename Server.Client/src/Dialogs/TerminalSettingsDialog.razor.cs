@@ -284,7 +284,7 @@ public class TerminalSettingsDialog:ComponentBase, IDisposable
         builder.OpenComponent<MudDataGrid<TerminalDocumentTemplateRuleModel>>(0);
         // The grid is bound directly to the model's rule list. Edits made through the cell
         // templates change the rule objects that Confirm later saves.
-        builder.AddComponentParameter(1, "Items", (IEnumerable<TerminalDocumentTemplateRuleModel>)TerminalModel!.TerminalDocumentTemplateRules);
+        builder.AddComponentParameter(1, "Items", TerminalModel!.TerminalDocumentTemplateRules);
         builder.AddComponentParameter(2, "ReadOnly", false);
         builder.AddComponentParameter(3, "EditMode", DataGridEditMode.Form);
         builder.AddComponentParameter(4, "Bordered", false);
@@ -550,13 +550,13 @@ public class TerminalSettingsDialog:ComponentBase, IDisposable
         // next render.
         PrintersByTerminal.Clear();
 
-        foreach (var (terminal, tp) in printersByTerminal)
+        foreach (var (terminal, printers) in printersByTerminal)
         {
             TerminalModel terminalModel = new TerminalModel(terminal);
             // Connection state is seeded from the hub's snapshot of connected ids taken at refresh
             // time. The connect and disconnect handlers keep it current afterwards.
             terminalModel.IsConnected = connectedTerminals.Contains(terminal.Id.Value);
-            PrintersByTerminal[terminalModel] = tp;
+            PrintersByTerminal[terminalModel] = printers;
         }
 
         if (selectedDocumentTerminalPrinterId != null)
@@ -638,8 +638,6 @@ public class TerminalSettingsDialog:ComponentBase, IDisposable
             terminal.PackagingLabelPrinter = SelectedPackagingLabelTerminalPrinter.Name;
         }
 
-
-        bool edit = terminal.Id.HasValue;
 
         try
         {
