@@ -37,7 +37,7 @@ public class EntityEventStore : IEntityEventStore
             handlers = _handlers.TryGetValue(typeof(TEvent), out List<Delegate>? registered) ? registered.ToList() : new();
         }
 
-        foreach (Action<TEvent> handler in handlers.Cast<Action<TEvent>>())
+        foreach (Action<TEvent> handler in handlers)
         {
             handler(evt);
         }
